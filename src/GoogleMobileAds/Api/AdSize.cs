@@ -1,0 +1,17 @@
+namespace GoogleMobileAds.Api
+{
+    // The size of a banner ad.
+    public class AdSize
+    {
+        public static readonly AdSize Banner = new AdSize(320, 50);
+
+        public int Width;
+        public int Height;
+
+        public AdSize(int width, int height)
+        {
+            Width = width;
+            Height = height;
+        }
+    }
+}

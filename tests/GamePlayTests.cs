@@ -207,16 +207,28 @@ public class GamePlayTests : Play {
 	}
 
 	[Fact]
-	public void EffectsSpinTheMushroomFollowTheClockAndDestroyThemselves() {
+	public void MushroomShowsOneMeshAndSpinsFiveRadiansASecond() {
 		StartRun();
 		GameObject mushroom = Engine.objects.Last(o => o.name == "mushroom(Clone)");
 		Assert.Equal(2, mushroom.transform.GetComponentsInChildren<Transform>().Length);
 		float y = mushroom.transform.eulerAngles.y, time = Time.time;
+		Wait(0.5f);
+		Assert.Equal((Time.time - time) * 5 * Mathf.Rad2Deg, mushroom.transform.eulerAngles.y - y, 1);
+	}
+
+	[Fact]
+	public void EffectDestroysItselfHalfASecondIntoPlay() {
+		StartRun();
 		Wait(0.4f);
 		Assert.NotNull(GameObject.Find("effect"));
 		Wait(0.2f);
 		Assert.Null(GameObject.Find("effect"));
+	}
+
+	[Fact]
+	public void ClockCopiesTheGameTime() {
+		StartRun();
+		Wait(0.5f);
 		Assert.Equal(Time.time, timeSinceStart.SinceTime);
-		Assert.Equal((Time.time - time) * 5 * Mathf.Rad2Deg, mushroom.transform.eulerAngles.y - y, 1);
 	}
 }

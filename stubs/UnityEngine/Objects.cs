@@ -56,7 +56,7 @@ namespace UnityEngine {
 			clone.components = components.Select(c => (Component)c.Copy()).ToList();
 			foreach (Component c in clone.components) c.gameObject = clone;
 			clone.transform.children = new List<Transform>();
-			clone.transform.up = null;
+			clone.transform.m_Parent = null;
 			clone.transform.parent = parent;
 			foreach (Transform child in transform.children) child.gameObject.Clone(clone.transform);
 			return clone;
@@ -87,7 +87,7 @@ namespace UnityEngine {
 
 	public class Transform : Component {
 		internal List<Transform> children = new List<Transform>();
-		internal Transform up;
+		internal Transform m_Parent;
 		Vector3 p;
 
 		// Children move with their parent.
@@ -97,8 +97,8 @@ namespace UnityEngine {
 		}
 
 		public Transform parent {
-			get { return up; }
-			set { if (up != null) up.children.Remove(this); up = value; if (up != null) up.children.Add(this); }
+			get { return m_Parent; }
+			set { if (m_Parent != null) m_Parent.children.Remove(this); m_Parent = value; if (m_Parent != null) m_Parent.children.Add(this); }
 		}
 
 		// The rotation is kept as Euler angles in degrees.

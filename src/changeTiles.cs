@@ -173,7 +173,7 @@ public class changeTiles : MonoBehaviour {
         if (Input.GetKeyUp(KeyCode.Escape)) {
             if(isDead){
             Time.timeScale = 1;
-            PlayerPrefs.SetFloat("xpPoints", 0);
+            if(PlayerPrefs.GetFloat("xpPoints")>=100) PlayerPrefs.SetFloat("xpPoints", 0);
             Application.LoadLevel(0);
             }else if (isPause) {
                 isPause = false;

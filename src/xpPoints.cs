@@ -15,6 +15,8 @@ public class xpPoints : MonoBehaviour
     {
         level = PlayerPrefs.GetInt("xpLevel");
         xp    = PlayerPrefs.GetFloat("xpPoints");
+        // A saved 100 is the level already reached, left for the game-over screen to clear.
+        if (xp >= 100) xp = 0;
 
     }
 

@@ -165,9 +165,10 @@ public class GamePlayTests : Play {
 
 		StartRun();
 		RunToTheEnd();
+		xp = PlayerPrefs.GetFloat("xpPoints");
 		Frame(KeyCode.Escape);
 		Assert.Equal(0, Application.loadedLevel);
-		Assert.Equal(0, PlayerPrefs.GetFloat("xpPoints"));
+		Assert.Equal(xp, PlayerPrefs.GetFloat("xpPoints"));
 	}
 
 	[Fact]
@@ -198,11 +199,11 @@ public class GamePlayTests : Play {
 		Assert.Equal(2, PlayerPrefs.GetInt("xpLevel"));
 		Assert.Equal(100, PlayerPrefs.GetFloat("xpPoints"));
 
-		PlayerPrefs.SetFloat("xpPoints", 0);
 		Engine.Load(1);
 		Runner.m_distanceRun = 600;
 		Frame();
 		Find<xpPoints>("game").setXp();
+		Assert.Equal(2, PlayerPrefs.GetInt("xpLevel"));
 		Assert.Equal(50, PlayerPrefs.GetFloat("xpPoints"));
 	}
 

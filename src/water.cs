@@ -9,7 +9,7 @@ public class water : MonoBehaviour {
 	void LateUpdate () {
         // The offset is added per frame, not scaled by deltaTime, so the scroll speed follows the
         // frame rate.
-        renderer.material.mainTextureOffset += new Vector2(speedDirection.x, speedDirection.y);
+        renderer.material.mainTextureOffset += speedDirection;
 
 	}
 }

@@ -5,12 +5,12 @@ public class lightGlowing : MonoBehaviour {
 	public float dumping;
 	public float maxIntencity;
 	public float minIntencity;
-	bool bc=false;
+	bool falling=false;
 	private float minVal;
 	private float maxVal;
 	private float curVal;
 
-	bool go = true;
+	bool rising = true;
 
 	/// <summary>
 	/// Pulses intensity between the two limits. Each frame moves a fraction (deltaTime*dumping) of
@@ -23,25 +23,25 @@ public class lightGlowing : MonoBehaviour {
 		// Applies last frame's value, so the light trails curVal by one frame.
 		light.intensity = curVal;
 		
-		if(go)
+		if(rising)
 		{
 			curVal = Mathf.Lerp(curVal,  maxVal, Time.deltaTime*dumping);
 			
 			if (curVal >= maxVal-0.2f){
-				go = false;
-				bc = true;
+				rising = false;
+				falling = true;
 			}
 			
 			
 		}
 		
-		if(bc)
+		if(falling)
 		{
 			curVal = Mathf.Lerp(curVal ,  minVal, Time.deltaTime*dumping);
 			
 			if (curVal <= minVal+0.2f){
-				bc = false;
-				go = true;
+				falling = false;
+				rising = true;
 			}
 		}
 	}

@@ -55,7 +55,7 @@ public class xpPoints : MonoBehaviour
         }
         else
         {
-            currentLevel = (level * nextLevel)+2000;
+            currentLevel = (level * nextLevel)+nextLevel;
             gotXP = (score * 100 / currentLevel);
 
             if (gotXP + xp >= 100)
